@@ -1,4 +1,3 @@
-[System.Serializable]
 public class SwapPos : UnityEngine.MonoBehaviour
 {
     /// <summary>

@@ -1,7 +1,6 @@
 /// <summary>
 /// Cycles the sprite forever, half a second per image, so each image stays up for 0.5 s.
 /// </summary>
-[System.Serializable]
 public class animacjapola : UnityEngine.MonoBehaviour
 {
     public UnityEngine.Sprite obraz1;

@@ -1,4 +1,3 @@
-[System.Serializable]
 public class guides : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GameObject HOW_100M;

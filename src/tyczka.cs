@@ -1,4 +1,3 @@
-[System.Serializable]
 public class tyczka : UnityEngine.MonoBehaviour
 {
     public object tycznal;
