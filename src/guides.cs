@@ -41,45 +41,45 @@ public class guides : UnityEngine.MonoBehaviour
     /// </summary>
     public void info_100m()
     {
-        StartCoroutine(I1());
+        StartCoroutine(show_100m());
     }
 
     public void info_longjump()
     {
-        StartCoroutine(I2());
+        StartCoroutine(show_longjump());
     }
 
     public void info_swimming()
     {
-        StartCoroutine(I3());
+        StartCoroutine(show_swimming());
     }
 
     public void info_canoeing()
     {
-        StartCoroutine(I4());
+        StartCoroutine(show_canoeing());
     }
 
     public void info_weightlifting()
     {
-        StartCoroutine(I5());
+        StartCoroutine(show_weightlifting());
     }
 
     public void info_javelinthrow()
     {
-        StartCoroutine(I6());
+        StartCoroutine(show_javelinthrow());
     }
 
     public void info_hammerthrow()
     {
-        StartCoroutine(I7());
+        StartCoroutine(show_hammerthrow());
     }
 
     public void info_highjump()
     {
-        StartCoroutine(I8());
+        StartCoroutine(show_highjump());
     }
 
-    public System.Collections.IEnumerator I1()
+    public System.Collections.IEnumerator show_100m()
     {
         // The overlay is activated before the TOUCH lookup because Find cannot see children of an
         // inactive object.
@@ -91,7 +91,7 @@ public class guides : UnityEngine.MonoBehaviour
         HOW_100M.SetActive(false);
     }
 
-    public System.Collections.IEnumerator I2()
+    public System.Collections.IEnumerator show_longjump()
     {
         HOW_LONGJUMP.SetActive(true);
         StartCoroutine(UnityEngine.GameObject.Find("HOW_LONGJUMP/SMARTPHONE/TOUCH").GetComponent<SwapPos>().swap());
@@ -102,28 +102,28 @@ public class guides : UnityEngine.MonoBehaviour
     /// <summary>
     /// The swimming, canoeing, weightlifting and hammer overlays get no touch slide.
     /// </summary>
-    public System.Collections.IEnumerator I3()
+    public System.Collections.IEnumerator show_swimming()
     {
         HOW_SWIMMING.SetActive(true);
         yield return new UnityEngine.WaitForSeconds(2f);
         HOW_SWIMMING.SetActive(false);
     }
 
-    public System.Collections.IEnumerator I4()
+    public System.Collections.IEnumerator show_canoeing()
     {
         HOW_CANOEING.SetActive(true);
         yield return new UnityEngine.WaitForSeconds(2f);
         HOW_CANOEING.SetActive(false);
     }
 
-    public System.Collections.IEnumerator I5()
+    public System.Collections.IEnumerator show_weightlifting()
     {
         HOW_WEIGHTLIFTING.SetActive(true);
         yield return new UnityEngine.WaitForSeconds(2f);
         HOW_WEIGHTLIFTING.SetActive(false);
     }
 
-    public System.Collections.IEnumerator I6()
+    public System.Collections.IEnumerator show_javelinthrow()
     {
         HOW_JAVELINTHROW.SetActive(true);
         StartCoroutine(UnityEngine.GameObject.Find("HOW_JAVELINTHROW/SMARTPHONE/TOUCH").GetComponent<SwapPos>().swap());
@@ -131,14 +131,14 @@ public class guides : UnityEngine.MonoBehaviour
         HOW_JAVELINTHROW.SetActive(false);
     }
 
-    public System.Collections.IEnumerator I7()
+    public System.Collections.IEnumerator show_hammerthrow()
     {
         HOW_HAMMERTHROW.SetActive(true);
         yield return new UnityEngine.WaitForSeconds(2f);
         HOW_HAMMERTHROW.SetActive(false);
     }
 
-    public System.Collections.IEnumerator I8()
+    public System.Collections.IEnumerator show_highjump()
     {
         HOW_HIGHJUMP.SetActive(true);
         StartCoroutine(UnityEngine.GameObject.Find("HOW_HIGHJUMP/SMARTPHONE/TOUCH").GetComponent<SwapPos>().swap());
