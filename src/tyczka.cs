@@ -16,10 +16,7 @@ public class tyczka : UnityEngine.MonoBehaviour
             float playerX = UnityEngine.GameObject.Find("Gracz").transform.position.x;
             UnityEngine.Vector3 position = transform.position;
             position.x = playerX;
-            transform.position = position;
-
             float playerZ = UnityEngine.GameObject.Find("Gracz").transform.position.z;
-            position = transform.position;
             position.z = playerZ;
             transform.position = position;
         }
