@@ -153,8 +153,8 @@ namespace UnityEngine
         public static double time;
 
         /// <summary>
-        /// Runs one frame lasting the given seconds: Start on each new component, Update on each,
-        /// then the coroutines whose wait is over. All of it skips objects that are not active.
+        /// Runs one frame lasting the given seconds: Start on each new component and Update on each,
+        /// of the objects active as the frame begins, then the coroutines whose wait is over.
         /// </summary>
         public static void Frame(float seconds)
         {
